@@ -70,12 +70,12 @@ public class AwardingStars : MonoBehaviour {
             switch(level) {
                 case 1:
                     if(numStars == 3) {
-                        level1Star1.gameObject.SetActive(false);
-                        level1Star2.gameObject.SetActive(false);
+                        level1Star1.gameObject.SetActive(true);
+                        level1Star2.gameObject.SetActive(true);
                         level1Star3.gameObject.SetActive(true);
                     }
                     else if(numStars == 2) {
-                        level1Star1.gameObject.SetActive(false);
+                        level1Star1.gameObject.SetActive(true);
                         level1Star2.gameObject.SetActive(true);
                         level1Star3.gameObject.SetActive(false);
                     }
@@ -95,7 +95,7 @@ public class AwardingStars : MonoBehaviour {
                 // C# requires this break. Leaving it out is a compile error, not a fall-through
                 // into the next level.
                 break;
-                // From level 2 on, a count of n lights the first n stars in order. For example, 2
+                // As for level 1, a count of n lights the first n stars in order. For example, 2
                 // turns on Star1 and Star2 and turns off Star3.
                 case 2:
                     if(numStars == 3) {

@@ -180,7 +180,7 @@ public class LevelUICtrl : MonoBehaviour {
 
         // The star count for each level is handed to AwardingStars by level number.
         int numstars = 0;
-        for (int i = 1; i < 12; i++)
+        for (int i = 1; i <= 12; i++)
         {
             numstars = GameDB.instance.getStars(i);
             AwardingStars.instance.setStar(i, numstars);
@@ -193,7 +193,7 @@ public class LevelUICtrl : MonoBehaviour {
         int Missnsnum = 0;
         string sts = "false";
 
-        for (int i = 1; i < 12; i++)
+        for (int i = 1; i <= 12; i++)
         {
 
             // Both counts are reset for each level, so one level's missions never carry over into

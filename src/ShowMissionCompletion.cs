@@ -159,9 +159,8 @@ public class ShowMissionCompletion : MonoBehaviour {
 
             case 7:
                 // Level 7 tests 1 and 2 for the single missions and 3 for both missions together.
-                // These blocks run one after another, and each writes both images of the pairs it
-                // touches. A later block therefore decides over an earlier one for the same
-                // mission, so the order matters when editing.
+                // The single tests set the tick or the cross of their mission; the test for 3 then
+                // only adds ticks, so each mission shows a tick exactly when its bit is set.
                 if(missionNumCmpltd == 1)
                 {
                     level7MissionCompletion.gameObject.SetActive(true);
@@ -196,15 +195,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level7Mission_2Completion.gameObject.SetActive(true);
                     level7Mission_2InCompletion.gameObject.SetActive(false);
                     
-                }
-                else
-                {
-                    level7MissionInCompletion.gameObject.SetActive(true);
-                    level7MissionCompletion.gameObject.SetActive(false);
-
-                    level7Mission_2InCompletion.gameObject.SetActive(true);
-                    level7Mission_2Completion.gameObject.SetActive(false);
-
                 }
                 break;
 
@@ -247,15 +237,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level8Mission_2InCompletion.gameObject.SetActive(false);
 
                 }
-                else
-                {
-                    level8MissionInCompletion.gameObject.SetActive(true);
-                    level8MissionCompletion.gameObject.SetActive(false);
-
-                    level8Mission_2InCompletion.gameObject.SetActive(true);
-                    level8Mission_2Completion.gameObject.SetActive(false);
-
-                }
                 break;
 
             case 9:
@@ -295,15 +276,6 @@ public class ShowMissionCompletion : MonoBehaviour {
 
                     level9Mission_2Completion.gameObject.SetActive(true);
                     level9Mission_2InCompletion.gameObject.SetActive(false);
-
-                }
-                else
-                {
-                    level9MissionInCompletion.gameObject.SetActive(true);
-                    level9MissionCompletion.gameObject.SetActive(false);
-
-                    level9Mission_2InCompletion.gameObject.SetActive(true);
-                    level9Mission_2Completion.gameObject.SetActive(false);
 
                 }
                 break;
@@ -357,13 +329,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level10Mission_2Completion.gameObject.SetActive(true);
                     level10Mission_2InCompletion.gameObject.SetActive(false);
                     
-                }else
-                {
-                    level10Mission_1Completion.gameObject.SetActive(false);
-                    level10Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level10Mission_2Completion.gameObject.SetActive(false);
-                    level10Mission_2InCompletion.gameObject.SetActive(true);
                 }
 
                 // 5 = 1 + 4 selects missions 1 and 3 together.
@@ -376,14 +341,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level10Mission_3InCompletion.gameObject.SetActive(false);
 
                 }
-                else
-                {
-                    level10Mission_1Completion.gameObject.SetActive(false);
-                    level10Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level10Mission_3Completion.gameObject.SetActive(false);
-                    level10Mission_3InCompletion.gameObject.SetActive(true);
-                }
 
                 // 6 = 2 + 4 selects missions 2 and 3 together.
                 if (missionNumCmpltd == 6)
@@ -395,18 +352,8 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level10Mission_3InCompletion.gameObject.SetActive(false);
 
                 }
-                else
-                {
-                    level10Mission_2Completion.gameObject.SetActive(false);
-                    level10Mission_2InCompletion.gameObject.SetActive(true);
 
-                    level10Mission_3Completion.gameObject.SetActive(false);
-                    level10Mission_3InCompletion.gameObject.SetActive(true);
-
-                }
-
-                // This block writes all three pairs in both of its branches and runs after every
-                // other block of the case.
+                // The pair and triple tests only add ticks to what the single tests set.
                 if (missionNumCmpltd == 7)
                 {
                     level10Mission_1Completion.gameObject.SetActive(true);
@@ -418,16 +365,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level10Mission_3Completion.gameObject.SetActive(true);
                     level10Mission_3InCompletion.gameObject.SetActive(false);
 
-                }else
-                {
-                    level10Mission_1Completion.gameObject.SetActive(false);
-                    level10Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level10Mission_2Completion.gameObject.SetActive(false);
-                    level10Mission_2InCompletion.gameObject.SetActive(true);
-
-                    level10Mission_3Completion.gameObject.SetActive(false);
-                    level10Mission_3InCompletion.gameObject.SetActive(true);
                 }
                 
                 break;
@@ -479,14 +416,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level11Mission_2InCompletion.gameObject.SetActive(false);
 
                 }
-                else
-                {
-                    level11Mission_1Completion.gameObject.SetActive(false);
-                    level11Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level11Mission_2Completion.gameObject.SetActive(false);
-                    level11Mission_2InCompletion.gameObject.SetActive(true);
-                }
 
                 if (missionNumCmpltd == 5)
                 {
@@ -497,14 +426,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level11Mission_3InCompletion.gameObject.SetActive(false);
 
                 }
-                else
-                {
-                    level11Mission_1Completion.gameObject.SetActive(false);
-                    level11Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level11Mission_3Completion.gameObject.SetActive(false);
-                    level11Mission_3InCompletion.gameObject.SetActive(true);
-                }
 
                 if (missionNumCmpltd == 6)
                 {
@@ -513,15 +434,6 @@ public class ShowMissionCompletion : MonoBehaviour {
 
                     level11Mission_3Completion.gameObject.SetActive(true);
                     level11Mission_3InCompletion.gameObject.SetActive(false);
-
-                }
-                else
-                {
-                    level11Mission_2Completion.gameObject.SetActive(false);
-                    level11Mission_2InCompletion.gameObject.SetActive(true);
-
-                    level11Mission_3Completion.gameObject.SetActive(false);
-                    level11Mission_3InCompletion.gameObject.SetActive(true);
 
                 }
 
@@ -536,17 +448,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level11Mission_3Completion.gameObject.SetActive(true);
                     level11Mission_3InCompletion.gameObject.SetActive(false);
 
-                }
-                else
-                {
-                    level11Mission_1Completion.gameObject.SetActive(false);
-                    level11Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level11Mission_2Completion.gameObject.SetActive(false);
-                    level11Mission_2InCompletion.gameObject.SetActive(true);
-
-                    level11Mission_3Completion.gameObject.SetActive(false);
-                    level11Mission_3InCompletion.gameObject.SetActive(true);
                 }
                 break;
 
@@ -596,14 +497,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level12Mission_2InCompletion.gameObject.SetActive(false);
 
                 }
-                else
-                {
-                    level12Mission_1Completion.gameObject.SetActive(false);
-                    level12Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level12Mission_2Completion.gameObject.SetActive(false);
-                    level12Mission_2InCompletion.gameObject.SetActive(true);
-                }
 
                 if (missionNumCmpltd == 5)
                 {
@@ -614,14 +507,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level12Mission_3InCompletion.gameObject.SetActive(false);
 
                 }
-                else
-                {
-                    level12Mission_1Completion.gameObject.SetActive(false);
-                    level12Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level12Mission_3Completion.gameObject.SetActive(false);
-                    level12Mission_3InCompletion.gameObject.SetActive(true);
-                }
 
                 if (missionNumCmpltd == 6)
                 {
@@ -630,15 +515,6 @@ public class ShowMissionCompletion : MonoBehaviour {
 
                     level12Mission_3Completion.gameObject.SetActive(true);
                     level12Mission_3InCompletion.gameObject.SetActive(false);
-
-                }
-                else
-                {
-                    level12Mission_2Completion.gameObject.SetActive(false);
-                    level12Mission_2InCompletion.gameObject.SetActive(true);
-
-                    level12Mission_3Completion.gameObject.SetActive(false);
-                    level12Mission_3InCompletion.gameObject.SetActive(true);
 
                 }
 
@@ -653,17 +529,6 @@ public class ShowMissionCompletion : MonoBehaviour {
                     level12Mission_3Completion.gameObject.SetActive(true);
                     level12Mission_3InCompletion.gameObject.SetActive(false);
 
-                }
-                else
-                {
-                    level12Mission_1Completion.gameObject.SetActive(false);
-                    level12Mission_1InCompletion.gameObject.SetActive(true);
-
-                    level12Mission_2Completion.gameObject.SetActive(false);
-                    level12Mission_2InCompletion.gameObject.SetActive(true);
-
-                    level12Mission_3Completion.gameObject.SetActive(false);
-                    level12Mission_3InCompletion.gameObject.SetActive(true);
                 }
                 break;
 
