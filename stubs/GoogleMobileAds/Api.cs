@@ -52,7 +52,6 @@ namespace GoogleMobileAds.Api
     /// <summary>What every ad format shares: a request loads at once, Show opens and closes the ad.</summary>
     public class Ad
     {
-        public AdRequest request;
         bool loaded;
 
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
@@ -60,7 +59,6 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            this.request = request;
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
