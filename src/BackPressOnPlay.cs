@@ -28,5 +28,9 @@ public class BackPressOnPlay : MonoBehaviour {
             wtime += Time.smoothDeltaTime;
             yield return 0;
         }
+
+        backPressInfo.gameObject.SetActive(false);
+        GameAttribute.instance.setPause(false);
+        exitIsOn = false;
     }
 }

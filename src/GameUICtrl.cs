@@ -69,8 +69,6 @@ public class GameUICtrl : MonoBehaviour
 		share1.onClick.AddListener (() => { shareFunc();});
 		more2.onClick.AddListener (() => { moreGamesFunc();});
 		share2.onClick.AddListener (() => { shareFunc();});
-		// This reads GameDB.instance directly, before waitGameDB checks that it exists.
-		curlevel = GameDB.instance.getCurLevel ();
 
 
 		StopCoroutine("waitGameDB");
@@ -88,6 +86,7 @@ public class GameUICtrl : MonoBehaviour
 				
 				
 		}
+		curlevel = GameDB.instance.getCurLevel ();
 		
 		// Only GameWorld is not covered by the wait above.
 		str = GameWorld.instance.TargetScore;
@@ -238,7 +237,7 @@ public class GameUICtrl : MonoBehaviour
 	
 
 	/// <summary>
-	/// The level passed here overrides the one read in Start for the best time and mission lookups.
+	/// The level passed here overrides the one read in waitGameDB for the best time and mission lookups.
 	/// </summary>
 	public void showLevelCleared(int level) {
 		curlevel = level;

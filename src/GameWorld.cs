@@ -481,7 +481,7 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 					if(GameUICtrl.instance.numLifes>=3)
 					{
 						GameUICtrl.instance.starsWon=3;
-						// A higher stored star count is never lowered on the 2- and 3-star paths.
+						// A higher stored star count is never lowered.
 						if(GameDB.instance.getStars(1)<3)
 						{
 							GameDB.instance.setStars(1,3);
@@ -507,8 +507,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else if(GameAttribute.instance.timeDur<100)
 				{
 					GameUICtrl.instance.starsWon=1;
-					// The 1-star path writes without comparing to the stored value.
-					GameDB.instance.setStars(1,1);
+					if(GameDB.instance.getStars(1)<1)
+					{
+						GameDB.instance.setStars(1,1);
+					}
 				}
 				numcompleted=1;
 				retCnt=numcompleted;
@@ -562,7 +564,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else if(GameAttribute.instance.timeDur<300)
 				{
 					GameUICtrl.instance.starsWon=1;
-					GameDB.instance.setStars(2,1);
+					if(GameDB.instance.getStars(2)<1)
+					{
+						GameDB.instance.setStars(2,1);
+					}
 				}
 				numcompleted=1;
 				retCnt=numcompleted;
@@ -616,7 +621,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else if(GameAttribute.instance.timeDur<300)
 				{
 					GameUICtrl.instance.starsWon=1;
-					GameDB.instance.setStars(3,1);
+					if(GameDB.instance.getStars(3)<1)
+					{
+						GameDB.instance.setStars(3,1);
+					}
 				}
 				numcompleted=1;
 				retCnt=numcompleted;
@@ -670,7 +678,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else if(GameAttribute.instance.timeDur<320)
 				{
 					GameUICtrl.instance.starsWon=1;
-					GameDB.instance.setStars(4,1);
+					if(GameDB.instance.getStars(4)<1)
+					{
+						GameDB.instance.setStars(4,1);
+					}
 				}
 				numcompleted=1;
 				retCnt=numcompleted;
@@ -725,7 +736,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else if(GameAttribute.instance.timeDur<350)
 				{
 					GameUICtrl.instance.starsWon=1;
-					GameDB.instance.setStars(5,1);
+					if(GameDB.instance.getStars(5)<1)
+					{
+						GameDB.instance.setStars(5,1);
+					}
 				}
 				numcompleted=1;
 				retCnt=numcompleted;
@@ -779,7 +793,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else if(GameAttribute.instance.timeDur<400)
 				{
 					GameUICtrl.instance.starsWon=1;
-					GameDB.instance.setStars(6,1);
+					if(GameDB.instance.getStars(6)<1)
+					{
+						GameDB.instance.setStars(6,1);
+					}
 				}
 				numcompleted=1;
 				retCnt=numcompleted;
@@ -864,11 +881,9 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				}
 				else
 				{
-					// At 1 mission with fewer than 2 lives, starsWon is set only when nothing is
-					// stored yet.
+					GameUICtrl.instance.starsWon=1;
 					if(GameDB.instance.getStars(7)<1)
 					{
-						GameUICtrl.instance.starsWon=1;
 						GameDB.instance.setStars(7,1);
 					}
 				}
@@ -946,7 +961,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else
 				{
 					GameUICtrl.instance.starsWon=1;
-					GameDB.instance.setStars(8,1);
+					if(GameDB.instance.getStars(8)<1)
+					{
+						GameDB.instance.setStars(8,1);
+					}
 				}
 			}
 			GameAttribute.instance.setNumMissionsCleared(retCnt);
@@ -1022,7 +1040,10 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				else if(retCnt==1)
 				{
 					GameUICtrl.instance.starsWon=1;
-					GameDB.instance.setStars(9,1);
+					if(GameDB.instance.getStars(9)<1)
+					{
+						GameDB.instance.setStars(9,1);
+					}
 				}
 			}
 			GameAttribute.instance.setNumMissionsCleared(retCnt);
@@ -1196,11 +1217,14 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 						GameDB.instance.setStars(11,3);
 					}
 				}
-					else if(GameDB.instance.getStars(11)<2)
+				else
+				{
+					GameUICtrl.instance.starsWon=2;
+					if(GameDB.instance.getStars(11)<2)
 					{
-						GameUICtrl.instance.starsWon=2;
 						GameDB.instance.setStars(11,2);
 					}
+				}
 			}
 			GameAttribute.instance.setNumMissionsCleared(retCnt);
 			break;
@@ -1358,21 +1382,24 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 	/// </summary>
 	public void countCollisionFish(Item.TypeItem type)
 	{
-		// The two counters on a two-counter level run one after the other on the same catch, so
-		// the order of the calls decides the preType each one sees.
+		// The two counters on a two-counter level run one after the other on the same catch; curType
+		// is put back between them, so the second sees the same previous catch as the first.
 		if(curLevel==10)
 		{
 			countBlueFish(type);
+			curType=preType;
 			countGreenFish(type);
 		}
 		if(curLevel==11)
 		{
 			countBlueFish(type);
+			curType=preType;
 			countYellowFish(type);
 		}
 		if(curLevel==12)
 		{
 			countOrangeFish(type);
+			curType=preType;
 			countGreenFish(type);
 		}
 		if(curLevel==7)
@@ -1395,8 +1422,7 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 	/// </summary>
 	public void countGreenFish(Item.TypeItem type)
 	{
-		// preType and curType are shared by all four counters. When a level calls two counters for
-		// one catch, the second call sees the values the first call just wrote.
+		// preType and curType are shared by all four counters; each call moves them on by one catch.
 		preType=curType;
 		curType=type;
 		if(curType==Item.TypeItem.GreenFish)

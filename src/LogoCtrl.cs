@@ -5,17 +5,13 @@ public class LogoCtrl : MonoBehaviour {
 	void Start () 
 	{
 		instance = this;
-	}
-	
-	void Update () 
-	{
 		StopCoroutine("waitGameDB"); 
 		StartCoroutine("waitGameDB");
 	}
 	
 	/// <summary>
 	/// Waits one frame at a time until both GameDB and SoundCtrl instances exist, then starts the
-	/// background music.
+	/// background music unless sound is muted.
 	/// </summary>
 	IEnumerator waitGameDB()
 	{	
@@ -31,7 +27,7 @@ public class LogoCtrl : MonoBehaviour {
 		}
 		else
 		{
-            SoundCtrl.instance.PlayBgm();
+            SoundCtrl.instance.StopBgm();
 		}
 
         

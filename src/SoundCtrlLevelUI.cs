@@ -36,7 +36,9 @@ public class SoundCtrlLevelUI : MonoBehaviour
     /// </summary>
     public void PlayingSound(string _soundName)
     {
-        AudioSource.PlayClipAtPoint(sound_List[FindSound(_soundName)].audioClip, Camera.main.transform.position);
+        int index = FindSound(_soundName);
+        if (index < sound_List.Count)
+            AudioSource.PlayClipAtPoint(sound_List[index].audioClip, Camera.main.transform.position);
     }
 
     /// <summary>

@@ -96,6 +96,7 @@ public class LevelScreenTests
         Game.Run("wait 0.1");
         var ui = SoundCtrlLevelUI.instance;
         Assert.Contains("[sound] ClearLevel", Game.Capture(() => ui.PlayingSound("ClearLevel")));
+        Assert.Empty(Game.Capture(() => ui.PlayingSound("Splash")));
 
         ui.Resume();
         Assert.True(ui.bgmSound.isPlaying);

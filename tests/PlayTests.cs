@@ -82,13 +82,20 @@ public class PlayTests
         Assert.Equal("true", PlayerPrefs.GetString("Level10M1"));
         Assert.Equal("false", PlayerPrefs.GetString("Level10M2"));
         Assert.Equal(1, PlayerPrefs.GetInt("Level10Stars"));
+        foreach (var type in Enumerable.Repeat(Item.TypeItem.GreenFish, 9).Append(Item.TypeItem.BlueFish).Append(Item.TypeItem.GreenFish))
+            GameWorld.instance.countCollisionFish(type);
+        Game.Run("wait 0.1");
+        Assert.Equal("false", PlayerPrefs.GetString("Level10M2"));
     }
 
     [Fact]
     public void BackKeyPausesWithNoticeThenOpensLevelScreen()
     {
         Game.Play(1);
-        Game.Run("key Escape");
+        Game.Run("key Escape", "wait 61");
+        Assert.False(Game.Shown("backPressInfo"));
+        Assert.False(GameAttribute.instance.getPause());
+        Assert.DoesNotContain("[scene]", Game.Run("key Escape"));
         Assert.True(Game.Shown("backPressInfo"));
         Assert.True(GameAttribute.instance.getPause());
         float time = GameAttribute.instance.getTimeDur();

@@ -53,6 +53,20 @@ public class ResultTests
         Game.Run("wait 5");
         Assert.Equal(70, PlayerPrefs.GetInt("Level1Best"));
         Assert.Equal(3, PlayerPrefs.GetInt("Level1Stars"));
+
+        Game.Play(1);
+        PlayerPrefs.SetInt("Level1Stars", 3);
+        GameAttribute.instance.timeDur = 80;
+        GameAttribute.instance.addScore(300);
+        Game.Run("wait 5");
+        Assert.Equal(3, PlayerPrefs.GetInt("Level1Stars"));
+
+        Game.Play(8);
+        PlayerPrefs.SetInt("Level8Stars", 2);
+        PlayerPrefs.SetString("Level8M1", "true");
+        GameUICtrl.instance.numLifes = 1;
+        Game.Run("wait 0.1");
+        Assert.Equal(2, PlayerPrefs.GetInt("Level8Stars"));
     }
 
     [Fact]

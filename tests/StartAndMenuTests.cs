@@ -29,6 +29,11 @@ public class StartAndMenuTests
         Assert.Equal("", PlayerPrefs.GetString("Level1M1"));
         Assert.All(Enumerable.Range(1, 12), level => Assert.Equal(0, PlayerPrefs.GetInt("Level" + level + "Stars")));
         Assert.Equal(0, PlayerPrefs.GetInt("Mute"));
+
+        PlayerPrefs.SetInt("Mute", 1);
+        Game.Open(Scenes.First);
+        Game.Run("wait 0.1");
+        Assert.False(Game.Find("bgmSound").GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]
