@@ -114,9 +114,9 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 		{
 			count_down=0;
 			// intantiate parent queue and assign it to hurdle parent
-			GameObject oo=(GameObject)Instantiate(spawn_Prefab, posStart, Quaternion.identity);
-			oo.name="ParentObj["+ii+"]";
-			qHurdle[ii].parentObj=oo;
+			GameObject parentObj=(GameObject)Instantiate(spawn_Prefab, posStart, Quaternion.identity);
+			parentObj.name="ParentObj["+ii+"]";
+			qHurdle[ii].parentObj=parentObj;
 			// NumPF has 15 slots, so items_Prefab must hold no more than 15 entries. Entries past
 			// index 9 are never set by initLevelInstances, so they spawn nothing.
 			for(int i=0;i<items_Prefab.Count;i++)
@@ -126,26 +126,22 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 				{
 					GameObject obj=(GameObject)Instantiate(items_Prefab [i], posStart, Quaternion.identity);
 					obj.name="Item["+ii+"]["+count_down+"]["+j+"]";
-					Item tt=obj.GetComponent<Item>();
-					tt.itemID=i;
-					tt.transform.parent=null;
-					tt.transform.position=posStart;
-					tt.itemActive=false;
+					Item item=obj.GetComponent<Item>();
+					item.itemID=i;
+					item.transform.parent=null;
+					item.transform.position=posStart;
+					item.itemActive=false;
 					// A new Hurdle is added for every instance, but each item is filed under
 					// hurdle[count_down], so the slot layout depends on this exact loop order.
 					qHurdle[ii].hurdle.Add(new Hurdle());
-					qHurdle[ii].hurdle[count_down].itemObj.Add (tt);
+					qHurdle[ii].hurdle[count_down].itemObj.Add (item);
 					// Parenting under the queue's parent object keeps every pooled item grouped in
 					// the hierarchy at posStart.
 					qHurdle[ii].hurdle[count_down].itemObj[j].transform.parent=qHurdle[ii].parentObj.transform;
-					tt=null;
-					obj=null;
 				}
 				// Skipping empty prefab slots keeps hurdle indices dense. introItems repeats this
 				// exact rule to find the same items again.
-				if(cnt==0)
-					count_down=count_down;
-				else
+				if(cnt!=0)
 					count_down=count_down+1;
 			}
 		}
@@ -1361,9 +1357,7 @@ print("2curr leve="+curLevel+" tar="+TargetScore);
 						qHurdle[ii].hurdle[count_down].itemObj[j].reIntroduce();
 					}
 				}
-				if(cnt==0)
-					count_down=count_down;
-				else
+				if(cnt!=0)
 					count_down=count_down+1;
 
 			}
