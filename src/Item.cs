@@ -231,27 +231,21 @@ public class Item : MonoBehaviour {
 	{
 		float f1 = -90.0f;	//top 3rd stop
 		float f2 = -5;	//top 1st stop
-		float ret = 0.0f;
-		ret = Random.Range (f1, f2);
-		return ret;
+		return Random.Range (f1, f2);
 	}
 
 	float genRandXL()
 	{
 		float f1 = -90.0f;
 		float f2 = -80.0f;
-		float ret = 0.0f;
-		ret = Random.Range (f1, f2);
-		return ret;
+		return Random.Range (f1, f2);
 	}
 
 	float genRandXR()
 	{
 		float f1 = 80;
 		float f2 = 90.0f;
-		float ret = 0.0f;
-		ret = Random.Range (f1, f2);
-		return ret;
+		return Random.Range (f1, f2);
 	}
 		
 	/// <summary>
@@ -261,14 +255,12 @@ public class Item : MonoBehaviour {
 	{
 		float f1 = 50;
 		float f2 = 70.0f;
-		float ret = 0.0f;
 		
 		if (typeItem == TypeItem.GoldFish || typeItem == TypeItem.LtGreenFish) {
 			f1 = 70;
 			f2 = 90.0f;
 		}
-		ret = Random.Range (f1, f2);
-		return ret;
+		return Random.Range (f1, f2);
 	}	
 
 	/// <summary>
@@ -347,12 +339,8 @@ public class Item : MonoBehaviour {
 	{		
 		src = Controller.instace.fish1stStop.transform.position;		
 		bool en = true;
-		float speed = speedMove;
 
 		moveOn = true;		
-		en = true;
-
-		int frmCnt = 0;
 		while (en) {
 			transform.position = Vector3.Lerp (transform.position, src, 8f * Time.deltaTime);
 
@@ -470,24 +458,19 @@ public class Item : MonoBehaviour {
 	{
 		float f1 = -50.0f;
 		float f2 = 50.0f;
-		float ret = 0.0f;
-		ret = Random.Range (f1, f2);
-		return ret;
+		return Random.Range (f1, f2);
 	}
 
 	public float genRandY1()
 	{
 		float f1 = -90.0f;	//top 3rd stop
 		float f2 = 0;	//top 1st stop
-		float ret = 0.0f;
-		ret = Random.Range (f1, f2);
-		return ret;
+		return Random.Range (f1, f2);
 	}
 
 	public float genRandZ()
 	{
-		float f1 = 0.0f;
 		// Bounds come from -50..50 and -90..0, so either one may be the larger.
-		return f1 = Random.Range (genRandX1(), genRandY1());
+		return Random.Range (genRandX1(), genRandY1());
 	}
 } // class Item
