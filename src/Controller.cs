@@ -5,7 +5,7 @@ using Spine.Unity;
 
 public class Controller : MonoBehaviour
 {
-    public static Controller instace;
+    public static Controller instance;
     public enum DirectionInput
     {
         Null,
@@ -47,9 +47,9 @@ public class Controller : MonoBehaviour
 
     void Start()
     {
-        // instace is null until this Start runs, so other scripts must not read it from Awake.
+        // instance is null until this Start runs, so other scripts must not read it from Awake.
         // Each Controller's Start overwrites it, so the last one to start wins.
-        instace = this;
+        instance = this;
     }
 
     // Update is called once per frame

@@ -175,7 +175,7 @@ public class GameUICtrl : MonoBehaviour
 		pauseUI.gameObject.SetActive(false);
 		// Input and the line drawer are reset before unpausing so a touch from the pause menu does
 		// not carry into play.
-		Controller.instace.resetInput ();
+		Controller.instance.resetInput ();
 		Linedraw.instance.reset ();
 		GameAttribute.instance.setPause(false);
 		
@@ -184,7 +184,7 @@ public class GameUICtrl : MonoBehaviour
 		SoundCtrl.instance.PlayingSound ("Click");
 		pause.gameObject.SetActive(true);
 		pauseUI.gameObject.SetActive(false);
-		Controller.instace.resetInput ();
+		Controller.instance.resetInput ();
 		// After the attribute reset, lives are read again so the icons match the restarted state.
 		GameAttribute.instance.reset ();
 		setLife (GameAttribute.instance.getLife ());

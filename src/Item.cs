@@ -337,7 +337,7 @@ public class Item : MonoBehaviour {
 	/// </summary>
 	IEnumerator MoveItem()
 	{		
-		src = Controller.instace.fish1stStop.transform.position;		
+		src = Controller.instance.fish1stStop.transform.position;		
 		bool en = true;
 
 		moveOn = true;		
@@ -353,7 +353,7 @@ public class Item : MonoBehaviour {
 		}
 
 		en = true;
-		src = Controller.instace.fish2ndStop.transform.position;
+		src = Controller.instance.fish2ndStop.transform.position;
 		while (en) {
 			transform.position = Vector3.Lerp (transform.position, src, 8f * Time.deltaTime);
 
@@ -366,7 +366,7 @@ public class Item : MonoBehaviour {
 		}
 
 		en = true;
-		src = Controller.instace.fish3rdStop.transform.position;
+		src = Controller.instance.fish3rdStop.transform.position;
 		while (en) {
 			transform.position = Vector3.Lerp (transform.position, src, 8f * Time.deltaTime);
 
@@ -397,55 +397,55 @@ public class Item : MonoBehaviour {
 		switch (typeItem) {
 		case Item.TypeItem.BlueFish:
 			score = 10;
-			Controller.instace.startPlus10Anim ();
+			Controller.instance.startPlus10Anim ();
 			break;
 
 		case Item.TypeItem.GreenFish:
 			score = 20;
-			Controller.instace.startPlus20Anim ();
+			Controller.instance.startPlus20Anim ();
 			break;
 
 		case Item.TypeItem.LtGreenFish:
 			score = 25;
-			Controller.instace.startPlus25Anim ();
+			Controller.instance.startPlus25Anim ();
 			break;
 
 		case Item.TypeItem.OrangeFish:
 			score = 15;
-			Controller.instace.startPlus15Anim ();
+			Controller.instance.startPlus15Anim ();
 			break;
 
 		case Item.TypeItem.GoldFish:
 			score = 30;
-			Controller.instace.startPlus30Anim ();
+			Controller.instance.startPlus30Anim ();
 			break;
 
 		case Item.TypeItem.Crab:
 			score = -20;
-			Controller.instace.startMinus20Anim ();
+			Controller.instance.startMinus20Anim ();
 			GameAttribute.instance.decLife (1);
 			break;
 
 		case Item.TypeItem.RedFish:
 			score = -30;
-			Controller.instace.startMinus30Anim ();
+			Controller.instance.startMinus30Anim ();
 			break;
 
 		case Item.TypeItem.Octopus:
 			score = -20;
-			Controller.instace.startMinus20Anim ();
+			Controller.instance.startMinus20Anim ();
 			GameAttribute.instance.decLife (1);
 			break;
 
 		case Item.TypeItem.Shark:
 			score = -50;
-			Controller.instace.startMinus50Anim ();
+			Controller.instance.startMinus50Anim ();
 			GameAttribute.instance.decLife (1);
 			break;
 
 		case Item.TypeItem.PoisionFish:
 			score = -40;
-			Controller.instace.startMinus40Anim ();
+			Controller.instance.startMinus40Anim ();
 			GameAttribute.instance.decLife (1);
 			break;
 		}

@@ -57,20 +57,20 @@ public class Linedraw : MonoBehaviour {
 		linedraw = GameUICtrl.instance.lineDraw;
 
 		preActInput = curActInput;
-		curActInput = Controller.instace.activeInput;
+		curActInput = Controller.instance.activeInput;
 		if (curActInput) {
 			// Only aims when the target is below the line's end.
-			if (Controller.instace.target.y < destination.position.y) {
+			if (Controller.instance.target.y < destination.position.y) {
 				lineRenderer.SetPosition (1, destination.position);
 				p0 = origin.position;
-				p1 = Controller.instace.target;
+				p1 = Controller.instance.target;
 				p0.z = 0;
 				p1.z = 0;
 				dir = (p0 - p1).normalized;
 				dir.z = 0;
 
 				//target
-				angTar = Controller.instace.GetAngle (p0, p1);
+				angTar = Controller.instance.GetAngle (p0, p1);
 				// Maps the angle onto 0..360, e.g. -30 becomes 330 and 30 becomes 210.
 				if (angTar < 0) {
 					angTar = 360 + angTar;
@@ -81,7 +81,7 @@ public class Linedraw : MonoBehaviour {
 				//static
 				p1 = destinationStatic.position;
 				p1.z = 0;
-				angEnd = Controller.instace.GetAngle (p0, p1);
+				angEnd = Controller.instance.GetAngle (p0, p1);
 				if (angEnd < 0) {
 					angEnd = 360 + angEnd;
 				} else {
