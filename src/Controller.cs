@@ -502,9 +502,7 @@ public class Controller : MonoBehaviour
             currentPos = Input.mousePosition;
             // Using the near clip distance as z puts the world point on the camera's near plane.
             // target keeps the last held position after release.
-            Vector3 unscreenPos = camera.ScreenToWorldPoint(new Vector3(currentPos.x, currentPos.y, camera.nearClipPlane));
-            Vector3 unarrowPos = arrowRefObj.transform.position;
-            target = unscreenPos;
+            target = camera.ScreenToWorldPoint(new Vector3(currentPos.x, currentPos.y, camera.nearClipPlane));
         }
 
         if (Input.GetMouseButtonUp(0))
@@ -522,22 +520,15 @@ public class Controller : MonoBehaviour
     /// </summary>
     public  float GetAngle(Vector3 from, Vector3 to)
     {
-        Vector3 v;
-        v = Vector3.zero;
-        v.x = to.x;
-        v.y = from.y;
-        float x = to.y - v.y;
-        float y = v.x - from.x;
-        float z = x / y;
-        float radian = Mathf.Atan(z);
+        float radian = Mathf.Atan((to.y - from.y) / (to.x - from.x));
 
         return RadToDegree(radian);
     }
 
-    public float RadToDegree(float radius)
+    public float RadToDegree(float radian)
     {
         // The input is in radians; 0.7854 gives about 45.
-        return (radius * 180) / 3.14159265f;
+        return (radian * 180) / Mathf.PI;
         
     }
 }
