@@ -35,7 +35,7 @@ public class GameUICtrl : MonoBehaviour
 	public float numLifes;
 	public Image life1, life2, life3;
 
-	private int str;
+	private int targetScore;
 
 	
 	public bool gameover=true, lineDraw = true;
@@ -48,9 +48,6 @@ public class GameUICtrl : MonoBehaviour
 		// Button listeners are added in Start; an instance that is enabled again keeps them
 		// without adding duplicates.
 		pause.onClick.AddListener (() => { pauseFunc();});
-		// These flag writes are immediately overwritten below; only the final values stay.
-		volume_onButtonPressed = false;
-		volume_offButtonPressed = true;
 		volume_on.onClick.AddListener (() => {	volume_onFunc();});
 		volume_onButtonPressed = true;	
 		volume_offButtonPressed = false;
@@ -89,8 +86,8 @@ public class GameUICtrl : MonoBehaviour
 		curlevel = GameDB.instance.getCurLevel ();
 		
 		// Only GameWorld is not covered by the wait above.
-		str = GameWorld.instance.TargetScore;
-		BG_scoreTar.text = str.ToString ();
+		targetScore = GameWorld.instance.TargetScore;
+		BG_scoreTar.text = targetScore.ToString ();
 		
 		// A mute value of 0 means sound on; any other value means muted.
 		if (GameDB.instance.getMute () == 0) {
@@ -366,29 +363,29 @@ public class GameUICtrl : MonoBehaviour
 		// Stars appear one per 0.25 s; starsWon outside 1..3 shows none. Each coroutine is stopped
 		// before it starts so a repeat call cannot run two copies.
 		if (starsWon == 1) {
-			StopCoroutine ("displaySatr1");
-			StartCoroutine ("displaySatr1");
+			StopCoroutine ("displayStar1");
+			StartCoroutine ("displayStar1");
 		} else if (starsWon == 2) {
-			StopCoroutine ("displaySatr2");
-			StartCoroutine ("displaySatr2");
+			StopCoroutine ("displayStar2");
+			StartCoroutine ("displayStar2");
 		} else if (starsWon == 3) {
-			StopCoroutine ("displaySatr3");
-			StartCoroutine ("displaySatr3");
+			StopCoroutine ("displayStar3");
+			StartCoroutine ("displayStar3");
 		}
 		
 	}
 
-	IEnumerator displaySatr1(){
+	IEnumerator displayStar1(){
 		yield return new WaitForSeconds (0.25f);
 		star1.gameObject.SetActive (true);
 	}
-	IEnumerator displaySatr2(){
+	IEnumerator displayStar2(){
 		yield return new WaitForSeconds (0.25f);
 		star1.gameObject.SetActive (true);
 		yield return new WaitForSeconds (0.25f);
 		star2.gameObject.SetActive (true);
 	}
-	IEnumerator displaySatr3(){
+	IEnumerator displayStar3(){
 		yield return new WaitForSeconds (0.25f);
 		star1.gameObject.SetActive (true);
 		yield return new WaitForSeconds (0.25f);
