@@ -190,7 +190,7 @@ public class LevelUICtrl : MonoBehaviour {
         // 0 adds 1, mission 1 adds 2, and mission 2 adds 4. For example, missions 0 and 2 done
         // gives 1 + 4 = 5.
         int numMissns = 0;
-        int Missnsnum = 0;
+        int missionMask = 0;
         string sts = "false";
 
         for (int i = 1; i <= 12; i++)
@@ -199,7 +199,7 @@ public class LevelUICtrl : MonoBehaviour {
             // Both counts are reset for each level, so one level's missions never carry over into
             // the next.
             numMissns = 0;
-            Missnsnum = 0;
+            missionMask = 0;
 
             // Levels 1 to 6 have a single mission, so the mask is either 0 or 1.
             if (i >= 1 && i <= 6)
@@ -208,9 +208,9 @@ public class LevelUICtrl : MonoBehaviour {
                 if (sts.Equals("true"))
                 {
                     numMissns++;
-                    Missnsnum = 1;
+                    missionMask = 1;
                 }
-                ShowMissionCompletion.instance.setMarkMission(i, Missnsnum);
+                ShowMissionCompletion.instance.setMarkMission(i, missionMask);
 
             }
             else if (i >= 7 && i <= 9)
@@ -219,17 +219,17 @@ public class LevelUICtrl : MonoBehaviour {
                 if (sts.Equals("true"))
                 {
                     numMissns++;
-                    Missnsnum++;
+                    missionMask++;
                 }
-                ShowMissionCompletion.instance.setMarkMission(i, Missnsnum);
+                ShowMissionCompletion.instance.setMarkMission(i, missionMask);
 
                 sts = GameDB.instance.getMissionSts(i, 1);
                 if (sts.Equals("true"))
                 {
                     numMissns++;
-                    Missnsnum = Missnsnum + 2;
+                    missionMask = missionMask + 2;
                 }
-                ShowMissionCompletion.instance.setMarkMission(i, Missnsnum);
+                ShowMissionCompletion.instance.setMarkMission(i, missionMask);
 
             }
             else
@@ -238,21 +238,21 @@ public class LevelUICtrl : MonoBehaviour {
                 if (sts.Equals("true"))
                 {
                     numMissns++;
-                    Missnsnum = Missnsnum + 1;
+                    missionMask = missionMask + 1;
                 }
                 sts = GameDB.instance.getMissionSts(i, 1);
                 if (sts.Equals("true"))
                 {
                     numMissns++;
-                    Missnsnum = Missnsnum + 2;
+                    missionMask = missionMask + 2;
                 }
                 sts = GameDB.instance.getMissionSts(i, 2);
                 if (sts.Equals("true"))
                 {
                     numMissns++;
-                    Missnsnum = Missnsnum + 4;
+                    missionMask = missionMask + 4;
                 }
-                ShowMissionCompletion.instance.setMarkMission(i, Missnsnum);
+                ShowMissionCompletion.instance.setMarkMission(i, missionMask);
             }
         }
 
@@ -427,10 +427,10 @@ public class LevelUICtrl : MonoBehaviour {
     {
         // Passing true also returns components on inactive children, so hidden panel parts are
         // listed too.
-        Component[] roms = levelInfoScreen.GetComponentsInChildren<Component>(true);
-        foreach (Component rom in roms)
+        Component[] components = levelInfoScreen.GetComponentsInChildren<Component>(true);
+        foreach (Component component in components)
         {
-            print("Obj name=" + rom.name);
+            print("Obj name=" + component.name);
         }
     }
 }
