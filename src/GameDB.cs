@@ -630,10 +630,6 @@ public  class GameDB : MonoBehaviour {
     /// key is unset.
     /// </summary>
     public void setAdtime(int Adtime) { PlayerPrefs.SetInt("newAdtime", Adtime); }
-    public int getAdtime() {
-        int res = 0;
-        res = PlayerPrefs.GetInt("newAdtime");
-        return res;
-    }
+    public int getAdtime() { return PlayerPrefs.GetInt("newAdtime"); }
     
 }
